@@ -53,6 +53,7 @@ public class JobTests
         DataManager.Instance.dataColletion.Clear();
         Environment.CurrentDirectory = Here;
         DataManager.Instance.GetDataFromStore();
+        File.Open("Data.xml", FileMode.Open, FileAccess.ReadWrite, FileShare.None).Close();
         List<PluginDataEntity> data = PluginServiceProvider.Instance.GetData();
         Assert.Equal(12, data.Count);
         Assert.Equal("Cup Crockery 20 1.25 7.5", string.Join(" ", data[1].Name, data[1].Category, data[1].Quantity, data[1].Price, data[1].Profit));
