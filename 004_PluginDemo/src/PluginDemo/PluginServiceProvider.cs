@@ -25,8 +25,7 @@ namespace PluginDemo
         {
             // A new list is built on every call, so an add-on that adds or removes items never
             // changes dataColletion.
-            List<PluginDataEntity> rcd = DataManager.Instance.dataColletion.ConvertAll<PluginDataEntity>(MyToPluginDataEntity);
-            return rcd;
+            return DataManager.Instance.dataColletion.ConvertAll<PluginDataEntity>(MyToPluginDataEntity);
         }
 
         PluginDataEntity MyToPluginDataEntity(DataEntity de)
