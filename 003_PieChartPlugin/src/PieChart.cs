@@ -14,11 +14,11 @@ namespace PieChartPlugin
      Nexus.Windows.Forms.PieChart PieChart1;
      Random r = new Random();
      /// <summary>
-     /// These names must match the Category values from the host exactly. arr, arr2 and pctArr are
+     /// These names must match the Category values from the host exactly. categories, shortNames and pctArr are
      /// indexed in parallel, so all three need the same length and order.
      /// </summary>
-     string[] arr = {"Crockery", "Beverages", "House hold items", "Food Items", "Fruits", "Musical Instruments"};
-     string[] arr2 = { "Crockery", "Beverages", "House hold ", "Food Items", "Fruits", "Musical" };
+     string[] categories = {"Crockery", "Beverages", "House hold items", "Food Items", "Fruits", "Musical Instruments"};
+     string[] shortNames = { "Crockery", "Beverages", "House hold ", "Food Items", "Fruits", "Musical" };
      double[] pctArr = new double[6];
      
      IPluginServiceProvider service;
@@ -58,11 +58,11 @@ namespace PieChartPlugin
          {
              // Percentages must be computed before the slices are built from them.
              PopulateArrays();
-             for (int i = 0; i < arr.Length; i++)
+             for (int i = 0; i < categories.Length; i++)
                  {
-                 // The slice value is the percentage, the short name from arr2 is the slice text,
+                 // The slice value is the percentage, the short name from shortNames is the slice text,
                  // and the full name with two decimals is the tooltip-style label.
-                 PieChart1.Items.Add(new PieChartItem(pctArr[i], System.Drawing.Color.FromArgb(r.Next(255), r.Next(255), r.Next(255)), arr2[i], arr[i] + " (" + pctArr[i].ToString("0.00") + "%)", 0F));
+                 PieChart1.Items.Add(new PieChartItem(pctArr[i], System.Drawing.Color.FromArgb(r.Next(255), r.Next(255), r.Next(255)), shortNames[i], categories[i] + " (" + pctArr[i].ToString("0.00") + "%)", 0F));
                  }
 
              PieChart1.ItemStyle.SurfaceAlphaTransparency = 0.75F;
@@ -84,13 +84,13 @@ namespace PieChartPlugin
          if (service != null)
              {
              //The PluginDataEntity list returned here is already filtered for the date range selected in the main form.
-             double[] valArr=new double[arr.Length];
+             double[] valArr=new double[categories.Length];
              List<PluginDataEntity> list = service.GetData();
-             for(int i=0;i<arr.Length;i++)
+             for(int i=0;i<categories.Length;i++)
                  {
-                 // The match is an exact, case-sensitive comparison against the full names in arr,
-                 // not the shorter labels in arr2.
-                 List<PluginDataEntity> cat = list.FindAll(delegate(PluginDataEntity entity) { return entity.Category == arr[i]; });
+                 // The match is an exact, case-sensitive comparison against the full names in categories,
+                 // not the short names in shortNames.
+                 List<PluginDataEntity> cat = list.FindAll(delegate(PluginDataEntity entity) { return entity.Category == categories[i]; });
                  valArr[i] =GetTotalValue(cat);
                  }
              double total = 0;
